@@ -5,7 +5,7 @@ using System.Collections;
 
 public class SwitchPage : MonoBehaviour
 {
-    private string filePath = Application.streamingAssetsPath + "/Page.txt";
+    private string filePath => Application.streamingAssetsPath + "/Page.txt";
     private bool canSwitch = true;
     private int currentPage;
     private int targetPage;
